@@ -1,0 +1,30 @@
+using RalmeVan;
+using UnityEngine;
+using System.Collections;
+namespace ALDEDOR
+{
+    public class AR_xiongmao : MonoBehaviour
+    {
+        GameObject prefab_Model;
+		/// <summary>
+		/// Same setup as the other pages: wait for the clone, then add a disabled SetBool.
+		/// </summary>
+		private IEnumerator Start()
+		{
+			do
+			{
+				yield return new WaitForEndOfFrame();
+			} while (transform.GetChild(0).childCount <= 0);
+			BTFind btf33 = new BTFind(transform);
+			Transform xy = btf33.FindByName(gameObject.name + "(Clone)", 0);
+
+
+			if (xy != null)
+			{
+				prefab_Model = xy.transform.gameObject;
+				prefab_Model.AddComponent<SetBool>();
+				prefab_Model.GetComponent<SetBool>().enabled = false;
+			}
+		}
+    }
+}
