@@ -7,11 +7,11 @@ public class music_stop : MonoBehaviour
 
     void Start()
     {
-
+        GetComponent<DrawBehaviour>().OnTarShow += Showed;
+        GetComponent<DIYTrackerHandle>().OnForL += XQ_onforL;
     }
     /// <summary>
-    /// Only the first music_manager in the children is toggled; nothing here subscribes these
-    /// handlers to any event.
+    /// Only the first music_manager in the children is toggled.
     /// </summary>
     void Showed(DrawableTracker D, GameObject G)
     {

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class YunDongHui_texiao : MonoBehaviour
+{
+    public static GameObject Texiao;
+}

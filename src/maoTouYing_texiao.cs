@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class maoTouYing_texiao : MonoBehaviour
+{
+    public static GameObject Texiao;
+}
