@@ -12,23 +12,25 @@ public class guize : ceshi
     public void btfind_searches_breadth_first_inactive_children_too_and_counts_matches()
     {
         Transform root = new GameObject("root").transform;
-        Transform a = new GameObject("a").transform;
-        a.parent = root;
-        Transform deep = new GameObject("x").transform;
-        deep.parent = new GameObject("deep").transform;
-        deep.parent.parent = a;
-        Transform b = new GameObject("b").transform;
-        b.parent = root;
-        b.gameObject.SetActive(false);
-        Transform shallow = new GameObject("x").transform;
-        shallow.parent = b;
+        Transform first = child("x", child("a", root));
+        Transform shallow = child("x", root);
+        shallow.gameObject.SetActive(false);
+        Transform last = child("x", child("c", root));
 
         BTFind btf = new BTFind(root);
         Assert.Equal(root, btf.FindByName("root", 0));
         Assert.Equal(shallow, btf.FindByName("x", 0));
-        Assert.Equal(deep, btf.FindByName("x", 1));
-        Assert.Null(btf.FindByName("x", 2));
+        Assert.Equal(first, btf.FindByName("x", 1));
+        Assert.Equal(last, btf.FindByName("x", 2));
+        Assert.Null(btf.FindByName("x", 3));
         Assert.Null(btf.FindByName("y", 0));
+
+        Transform child(string name, Transform parent)
+        {
+            Transform t = new GameObject(name).transform;
+            t.parent = parent;
+            return t;
+        }
     }
 
     [Fact]

@@ -138,7 +138,7 @@ public class yemian : ceshi
         HashSet<string> seen = new HashSet<string>();
         for (int i = 0; i < 10 && seen.Count < 2; i++)
         {
-            play("touch Bip001_HeadNub_Niu DD_niuzai", "wait 1");
+            play("touch Bip001_HeadNub_Niu DD_niuzai", "part Bip001_HeadNub_Niu DD_niuzai", "touch Bip001_HeadNub_Niu DD_niuzai", "wait 1");
             bool win = state("DD_niuzai").IsName("anim3");
             Assert.True(win || state("DD_niuzai").IsName("anim4"));
             Assert.Equal(i + 1, printed("DD_niuzai CrossFade anim3") + printed("DD_niuzai CrossFade anim4"));
