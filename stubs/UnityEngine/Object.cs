@@ -42,8 +42,8 @@ namespace UnityEngine
                 return;
             }
             GameObject g = (GameObject)o;
-            g.transform.parent = null;
-            GameObject.scene.Remove(g);
+            if (g.transform.parent == null) GameObject.scene.Remove(g);
+            else g.transform.parent.children.Remove(g.transform);
             g.kill();
         }
     }
