@@ -58,15 +58,19 @@ public class yemian : ceshi
     [Fact]
     public void falao_opens_wraps_on_release_unwraps_on_tap_and_resets_on_loss()
     {
+        AR_Show.VR_Manager = true;
         play("load falao");
+        AR_Show.VR_Manager = false;
+        Assert.DoesNotContain(Host.Log, line => line.Contains("Exception"));
         Assert.False(AR_falao_new.Falao_Bengdai.activeSelf);
         Assert.Null(find("falao_texiao"));
         play("show falao");
         Assert.True(state("new_falao(Clone)").IsName("anim0"));
         Assert.Equal("new_falao_guancaiqi", playing(BG));
+        find("new_falao").transform.position = new Vector3(1, 0, 0);
         play("anim faLao_1 anim1", "anim new_falao(Clone) anim1");
         Assert.Equal("new_falao_guancaikai", playing(Introduce));
-        Assert.NotNull(find("falao_texiao"));
+        Assert.Equal(find("faLao_1").transform.position, find("falao_texiao").transform.position);
         play("wait 1.1");
         Assert.Null(playing(Introduce));
         Assert.Null(find("falao_texiao"));

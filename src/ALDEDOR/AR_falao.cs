@@ -130,8 +130,11 @@ namespace ALDEDOR
             // image, so references are searched again every frame.
             if (AR_Show.VR_Manager)
             {
-                btf_find(obj_ARCamera.transform);
-                texiao_showing();
+                if (obj_ARCamera != null)
+                {
+                    btf_find(obj_ARCamera.transform);
+                    texiao_showing();
+                }
             }
             else
             {
@@ -156,8 +159,7 @@ namespace ALDEDOR
                     {
                         music_manager_dajishi_new.yinxiao("new_falao_guancaikai", AudioMgr.MusicLayer.Introduce, AudioMgr.MusicPlayType.Skip);
                         falao_Texiao.SetActive(true);
-                        // Uses the world position of falao_Object as a local position.
-                        falao_Texiao.transform.localPosition = falao_Object.transform.position;
+                        falao_Texiao.transform.position = falao_Object.transform.position;
                     }
                     else
                     {
