@@ -36,8 +36,8 @@ namespace ALDEDOR
                 prefab_Model = xy.gameObject;
                 // Added disabled; enabled only by later code.
                 prefab_Model.AddComponent<SetBool>().enabled = false;
-                GetComponent<RalmeVan.DrawBehaviour>().OnTarShow += new System.Action<RalmeVan.DrawableTracker, GameObject>(Showed);
-                GetComponent<RalmeVan.DIYTrackerHandle>().OnForL += new System.Action<bool, RalmeVan.DIYTrackerHandle>(XQ_onforL);
+                GetComponent<RalmeVan.DrawBehaviour>().OnTarShow += Showed;
+                GetComponent<RalmeVan.DIYTrackerHandle>().OnForL += XQ_onforL;
 
             }
             obj_ARCamera = GameObject.Find("ARCamera");

@@ -165,8 +165,8 @@ namespace ALDEDOR
             if (xy != null)
             {
                 prefab_Model = xy.gameObject;
-                GetComponent<RalmeVan.DrawBehaviour>().OnTarShow += new System.Action<RalmeVan.DrawableTracker, GameObject>(Showed);
-                GetComponent<RalmeVan.DIYTrackerHandle>().OnForL += new System.Action<bool, RalmeVan.DIYTrackerHandle>(XQ_onforL);
+                GetComponent<RalmeVan.DrawBehaviour>().OnTarShow += Showed;
+                GetComponent<RalmeVan.DIYTrackerHandle>().OnForL += XQ_onforL;
 
             }
             Transform zai = btf3.FindByName("DD_niuzai", 0);
