@@ -102,25 +102,25 @@ namespace ALDEDOR
         {
 
             btf3 = new BTFind(tran);
-            Transform falao_1 = btf3.FindByName("falao_texiao", 0);
-            if (falao_1 != null)
+            Transform texiao = btf3.FindByName("falao_texiao", 0);
+            if (texiao != null)
             {
-                falao_Texiao = falao_1.gameObject;
+                falao_Texiao = texiao.gameObject;
             }
-            Transform falao_2 = btf3.FindByName("bengdai", 0);
-            if (falao_2 != null)
+            Transform bengdai = btf3.FindByName("bengdai", 0);
+            if (bengdai != null)
             {
-                Bengdai = falao_2.gameObject;
+                Bengdai = bengdai.gameObject;
             }
-            Transform falao_3 = btf3.FindByName("Falao_Bengdai", 0);
-            if (falao_3 != null)
+            Transform falao_bengdai = btf3.FindByName("Falao_Bengdai", 0);
+            if (falao_bengdai != null)
             {
-                Falao_Bengdai = falao_3.gameObject;
+                Falao_Bengdai = falao_bengdai.gameObject;
             }
-            Transform falao_4 = btf3.FindByName("faLao_1", 0);
-            if (falao_4 != null)
+            Transform falao = btf3.FindByName("faLao_1", 0);
+            if (falao != null)
             {
-                falao_Object = falao_4.gameObject;
+                falao_Object = falao.gameObject;
             }
         }
 
