@@ -11,7 +11,7 @@ public class konglong_position : MonoBehaviour
     void Start()
     {
         BTFind btf = new BTFind(transform);
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < po.Length; i++)
         {
             // Names konglong_pos0 to konglong_pos3 are searched.
             po[i] = btf.FindByName("konglong_pos" + i, 0);
