@@ -17,7 +17,7 @@ public class music_stop : MonoBehaviour
     {
         if (GetComponentInChildren<music_manager>() != null)
         {
-            GetComponentInChildren<music_manager>().enabled = true; ;
+            GetComponentInChildren<music_manager>().enabled = true;
         }
     }
     /// <summary>
